@@ -522,9 +522,20 @@ namespace ShooterExpansion
 
                     paused = true;
                 }
-                // A and X share previousFireTime and fireTime. When both are held, the A branch
-                // takes the shot and resets previousFireTime, so the X branch waits for the next
-                // window.
+                // A and X share previousFireTime and fireTime. When both are held, the block that
+                // fires both takes the shot and resets previousFireTime, so the single-weapon
+                // branches wait for the next window.
+                if (GamePad.GetState(index).Buttons.X == ButtonState.Pressed)
+                {
+                    if (GamePad.GetState(index).Buttons.A == ButtonState.Pressed && paused == false && gameTime.TotalGameTime - previousFireTime > fireTime)
+                    {
+                        previousFireTime = gameTime.TotalGameTime;
+
+                        laserSound.Play(.2f, 0f, 0f);
+                        AddProjectile(player.Position + new Vector2(player.Width / 2, 0));
+                        AddProjectile2(player.Position + new Vector2(player.Width / 2, 0));
+                    }
+                }
                 if (GamePad.GetState(index).Buttons.A == ButtonState.Pressed && paused == false && gameTime.TotalGameTime - previousFireTime > fireTime)
                 {
                     previousFireTime = gameTime.TotalGameTime;
@@ -538,17 +549,6 @@ namespace ShooterExpansion
 
                     laserSound.Play(.2f, 0f, 0f);
                     AddProjectile2(player.Position + new Vector2(player.Width / 2, 0));
-                }
-                if (GamePad.GetState(index).Buttons.X == ButtonState.Pressed)
-                {
-                    if (GamePad.GetState(index).Buttons.A == ButtonState.Pressed && paused == false && gameTime.TotalGameTime - previousFireTime > fireTime)
-                    {
-                        previousFireTime = gameTime.TotalGameTime;
-
-                        laserSound.Play(.2f, 0f, 0f);
-                        AddProjectile(player.Position + new Vector2(player.Width / 2, 0));
-                        AddProjectile2(player.Position + new Vector2(player.Width / 2, 0));
-                    }
                 }
                 if (paused == false)
                 {

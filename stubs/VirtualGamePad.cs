@@ -103,7 +103,8 @@ namespace ShooterExpansion
         static void SetKey(int scancode, bool down)
         {
             byte pressed = (byte)(down ? 1 : 0);
-            short full = (short)(down ? short.MaxValue : 0);
+            short high = (short)(down ? short.MaxValue : 0);
+            short low = (short)(down ? short.MinValue : 0);
             switch (scancode)
             {
                 case 4: SDL_JoystickSetVirtualButton(joystick, 0, pressed); break;    // A
@@ -115,10 +116,10 @@ namespace ShooterExpansion
                 case 81: SDL_JoystickSetVirtualButton(joystick, 12, pressed); break;  // Down
                 case 80: SDL_JoystickSetVirtualButton(joystick, 13, pressed); break;  // Left
                 case 79: SDL_JoystickSetVirtualButton(joystick, 14, pressed); break;  // Right
-                case 12: SDL_JoystickSetVirtualAxis(joystick, LeftY, (short)-full); break; // I
-                case 14: SDL_JoystickSetVirtualAxis(joystick, LeftY, full); break;         // K
-                case 13: SDL_JoystickSetVirtualAxis(joystick, LeftX, (short)-full); break; // J
-                case 15: SDL_JoystickSetVirtualAxis(joystick, LeftX, full); break;         // L
+                case 12: SDL_JoystickSetVirtualAxis(joystick, LeftY, low); break;   // I
+                case 14: SDL_JoystickSetVirtualAxis(joystick, LeftY, high); break;  // K
+                case 13: SDL_JoystickSetVirtualAxis(joystick, LeftX, low); break;   // J
+                case 15: SDL_JoystickSetVirtualAxis(joystick, LeftX, high); break;  // L
             }
         }
     }
