@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using System.Threading;
+using Microsoft.Xna.Framework;
 using Xunit;
 
 namespace ShooterExpansion.Tests
@@ -31,6 +33,28 @@ namespace ShooterExpansion.Tests
             Assert.True(Get<bool>("isBoss"));
             Assert.Single(Get<List<Boss>>("bosses"));
             Assert.False(Get<System.Diagnostics.Stopwatch>("s").IsRunning);
+        }
+
+        [Fact]
+        public void ANewLevelShowsItsCardFor5SecondsThenRestartsItsClock()
+        {
+            // The state a boss kill leaves, with the interlude run out.
+            Quiet();
+            Set("levelMessage", "Level Z");
+            Set("newLevel", true);
+            Set("isInLevel", false);
+            Set("alreadyBossed", true);
+            Set("rockTimeCount", 0);
+            Rectangle emptyPlace = new Rectangle(400, 440, 4, 4);
+            System.Func<Color, bool> cyan = c => c.G > c.R + 40;
+            Assert.True(Drawn(emptyPlace, cyan));
+            Assert.Equal("Level Two", Get<string>("levelMessage"));
+
+            Thread.Sleep(5000);
+            Assert.False(Drawn(emptyPlace, cyan));
+            Assert.True(Get<bool>("isInLevel"));
+            Assert.False(Get<bool>("alreadyBossed"));
+            Assert.Equal(160, Get<int>("timeCount"));
         }
     }
 }
