@@ -68,8 +68,8 @@ namespace ShooterExpansion
         [ModuleInitializer]
         internal static void Attach()
         {
-            // SDL drops a pressed button while its window lacks keyboard focus; the pad of the
-            // Xbox 360 does not depend on a window.
+            // SDL drops a pressed button while its window lacks keyboard focus, which under Xvfb
+            // depends on where the pointer is; the Xbox 360's pad does not depend on a window.
             SDL_SetHint("SDL_JOYSTICK_ALLOW_BACKGROUND_EVENTS", "1");
             SDL_InitSubSystem(SDL_INIT_JOYSTICK | SDL_INIT_GAMECONTROLLER);
             SDL_VirtualJoystickDesc desc = new SDL_VirtualJoystickDesc();
