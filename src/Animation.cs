@@ -20,10 +20,10 @@ namespace ShooterExpansion
         Color color;
         Rectangle sourceRect = new Rectangle();
         Rectangle destinationRect = new Rectangle();
-        public int FrameWidth;
-        public int FrameHeight;
+        int frameWidth;
+        int frameHeight;
+        bool looping;
         public bool Active;
-        public bool Looping;
         public Vector2 Position;
 
         /// <summary>
@@ -31,22 +31,22 @@ namespace ShooterExpansion
         /// </summary>
         public int Width
         {
-            get { return (int)(FrameWidth * scale); }
+            get { return (int)(frameWidth * scale); }
         }
         public int Height
         {
-            get { return (int)(FrameHeight * scale); }
+            get { return (int)(frameHeight * scale); }
         }
 
         public void Initialize(Texture2D texture, Vector2 position, int frameWidth, int frameHeight, int frameCount, int frameTime, Color color, float scale, bool looping)
         {
             this.color = color;
-            this.FrameWidth = frameWidth;
-            this.FrameHeight = frameHeight;
+            this.frameWidth = frameWidth;
+            this.frameHeight = frameHeight;
             this.frameCount = frameCount;
             this.frameTime = frameTime;
             this.scale = scale;
-            Looping = looping;
+            this.looping = looping;
             Position = position;
             spriteStrip = texture;
             elapsedTime = 0;
@@ -68,14 +68,14 @@ namespace ShooterExpansion
                 if (currentFrame >= frameCount)
                 {
                     currentFrame = 0;
-                    if (Looping == false)
+                    if (looping == false)
                     {
                         Active = false;
                     }
                 }
                 elapsedTime = 0;
             }
-            sourceRect = new Rectangle(currentFrame * FrameWidth, 0, FrameWidth, FrameHeight);
+            sourceRect = new Rectangle(currentFrame * frameWidth, 0, frameWidth, frameHeight);
             destinationRect = new Rectangle((int)Position.X - Width / 2, (int)Position.Y - Height / 2, Width, Height);
         }
 

@@ -6,46 +6,45 @@ namespace ShooterExpansion
 {
     /// <summary>
     /// This is a level's boss. It stays where AddBoss put it; MainGame's hit boxes for it are
-    /// fixed on screen. startHealth is the full length of its health bar.
+    /// fixed on screen. startHealth is the full length of its health bar. MainGame gives no points
+    /// for a boss kill, so the score it passes is not kept.
     /// </summary>
     public class Boss
     {
-        public Animation BossAnimation;
+        Animation animation;
         public Vector2 Position;
         public bool Active;
         public int Health;
         public int startHealth;
         public int Damage;
-        public int Score;
 
         public int Width
         {
-            get { return BossAnimation.Width; }
+            get { return animation.Width; }
         }
         public int Height
         {
-            get { return BossAnimation.Height; }
+            get { return animation.Height; }
         }
 
         public void Initialize(Animation animation, Vector2 position, int hp, int score)
         {
-            BossAnimation = animation;
+            this.animation = animation;
             Position = position;
             Health = hp;
             startHealth = hp;
-            Score = score;
             Active = true;
         }
 
         public void Update(GameTime gameTime)
         {
-            BossAnimation.Position = Position;
-            BossAnimation.Update(gameTime);
+            animation.Position = Position;
+            animation.Update(gameTime);
         }
 
         public void Draw(SpriteBatch spriteBatch)
         {
-            BossAnimation.Draw(spriteBatch);
+            animation.Draw(spriteBatch);
         }
     }
 }

@@ -11,7 +11,7 @@ namespace ShooterExpansion
     /// </summary>
     public class Boss2Bullets
     {
-        public Texture2D Texture;
+        Texture2D texture;
         public Vector2 Position;
         public bool Active;
         public int Damage;
@@ -19,16 +19,16 @@ namespace ShooterExpansion
 
         public int Width
         {
-            get { return Texture.Width; }
+            get { return texture.Width; }
         }
         public int Height
         {
-            get { return Texture.Height; }
+            get { return texture.Height; }
         }
 
         public void Initialize(Viewport viewport, Texture2D texture, Vector2 position)
         {
-            Texture = texture;
+            this.texture = texture;
             Position = position;
             Damage = 10;
             Active = true;
@@ -45,7 +45,7 @@ namespace ShooterExpansion
 
         public void Draw(SpriteBatch spriteBatch)
         {
-            spriteBatch.Draw(Texture, Position, Color.White);
+            spriteBatch.Draw(texture, Position, Color.White);
         }
     }
 }

@@ -11,7 +11,7 @@ namespace ShooterExpansion
     /// </summary>
     public class Bullets
     {
-        public Texture2D Texture;
+        Texture2D texture;
         public Vector2 Position;
         public bool Active;
         public int Damage;
@@ -24,16 +24,16 @@ namespace ShooterExpansion
 
         public int Width
         {
-            get { return Texture.Width; }
+            get { return texture.Width; }
         }
         public int Height
         {
-            get { return Texture.Height; }
+            get { return texture.Height; }
         }
 
         public void Initialize(Viewport viewport, Texture2D texture, Vector2 position, int damage)
         {
-            Texture = texture;
+            this.texture = texture;
             Position = position;
             this.viewport = viewport;
             Damage = damage;
@@ -54,7 +54,7 @@ namespace ShooterExpansion
         /// </summary>
         public void Draw(SpriteBatch spriteBatch, int width, int height)
         {
-            spriteBatch.Draw(Texture, Position + boxOffset, Color.White);
+            spriteBatch.Draw(texture, Position + boxOffset, Color.White);
         }
     }
 }

@@ -10,7 +10,7 @@ namespace ShooterExpansion
     /// </summary>
     public class NPC
     {
-        public Animation EnemyAnimation;
+        Animation animation;
         public Vector2 Position;
         public bool Active;
         public int Health;
@@ -23,16 +23,16 @@ namespace ShooterExpansion
 
         public int Width
         {
-            get { return EnemyAnimation.Width; }
+            get { return animation.Width; }
         }
         public int Height
         {
-            get { return EnemyAnimation.Height; }
+            get { return animation.Height; }
         }
 
         public void Initialize(Animation animation, Vector2 position)
         {
-            EnemyAnimation = animation;
+            this.animation = animation;
             Position = position;
             Active = true;
         }
@@ -40,8 +40,8 @@ namespace ShooterExpansion
         public void Update(GameTime gameTime)
         {
             Position.X -= enemyMoveSpeed;
-            EnemyAnimation.Position = Position;
-            EnemyAnimation.Update(gameTime);
+            animation.Position = Position;
+            animation.Update(gameTime);
             // Position is the centre, so the enemy has left the screen once it is half its width
             // past the left edge.
             if (Position.X < -Width / 2 || Health <= 0)
@@ -52,7 +52,7 @@ namespace ShooterExpansion
 
         public void Draw(SpriteBatch spriteBatch)
         {
-            EnemyAnimation.Draw(spriteBatch);
+            animation.Draw(spriteBatch);
         }
     }
 }

@@ -5,12 +5,12 @@ using Microsoft.Xna.Framework.Graphics;
 namespace ShooterExpansion
 {
     /// <summary>
-    /// This is the ship. MainGame moves Position and swaps the art of PlayerAnimation; Update
+    /// This is the ship. MainGame moves Position and swaps the art of the animation it is given; Update
     /// keeps the animation on the ship.
     /// </summary>
     public class Player
     {
-        public Animation PlayerAnimation;
+        Animation animation;
         public Vector2 Position;
         public bool Active;
         /// <summary>
@@ -24,16 +24,16 @@ namespace ShooterExpansion
 
         public int Width
         {
-            get { return PlayerAnimation.Width; }
+            get { return animation.Width; }
         }
         public int Height
         {
-            get { return PlayerAnimation.Height; }
+            get { return animation.Height; }
         }
 
         public void Initialize(Animation animation, Vector2 position)
         {
-            PlayerAnimation = animation;
+            this.animation = animation;
             Position = position;
             Active = true;
             Health = 100;
@@ -42,13 +42,13 @@ namespace ShooterExpansion
 
         public void Update(GameTime gameTime)
         {
-            PlayerAnimation.Position = Position;
-            PlayerAnimation.Update(gameTime);
+            animation.Position = Position;
+            animation.Update(gameTime);
         }
 
         public void Draw(SpriteBatch spriteBatch)
         {
-            PlayerAnimation.Draw(spriteBatch);
+            animation.Draw(spriteBatch);
         }
     }
 }

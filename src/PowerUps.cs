@@ -10,7 +10,7 @@ namespace ShooterExpansion
     /// </summary>
     public class PowerUps
     {
-        public Animation PowerUpAnimation;
+        Animation animation;
         public Vector2 Position;
         public bool Active;
         public String _powerupType;
@@ -18,16 +18,16 @@ namespace ShooterExpansion
 
         public int Width
         {
-            get { return PowerUpAnimation.Width; }
+            get { return animation.Width; }
         }
         public int Height
         {
-            get { return PowerUpAnimation.Height; }
+            get { return animation.Height; }
         }
 
         public void Initialize(Animation animation, Vector2 position, String type)
         {
-            PowerUpAnimation = animation;
+            this.animation = animation;
             Position = position;
             _powerupType = type;
             Active = true;
@@ -36,8 +36,8 @@ namespace ShooterExpansion
         public void Update(GameTime gameTime)
         {
             Position.X -= moveSpeed;
-            PowerUpAnimation.Position = Position;
-            PowerUpAnimation.Update(gameTime);
+            animation.Position = Position;
+            animation.Update(gameTime);
             if (Position.X < -Width / 2)
             {
                 Active = false;
@@ -46,7 +46,7 @@ namespace ShooterExpansion
 
         public void Draw(SpriteBatch spriteBatch)
         {
-            PowerUpAnimation.Draw(spriteBatch);
+            animation.Draw(spriteBatch);
         }
     }
 }
