@@ -227,15 +227,18 @@ namespace ShooterExpansion
         public void Update(GameTime gameTime)
         {
   
-            // The Guide or a disconnected pad only sets paused; resuming needs B on this pad.
+            // The Guide or a disconnected pad pauses the session and its level clock; resuming
+            // needs B on this pad.
             if (Guide.IsVisible)
             {
                 paused = true;
+                s.Stop();
             }
             GamePadState SelectedInput = GamePad.GetState(this.index);
             if (SelectedInput.IsConnected == false)
             {
             paused = true;
+            s.Stop();
             }
 
         // This block acts only on Level Two to Five while isInLevel is false, which is the state
@@ -636,7 +639,7 @@ namespace ShooterExpansion
             // sb must already be between Begin and End. It replaces the batch created in
             // Initialize.
             spriteBatch = sb;
-            spriteBatch.Draw(mainBackground, Vector2.Zero, Color.Black);
+            spriteBatch.Draw(mainBackground, Vector2.Zero, Color.White);
             bgLayer1.Draw(spriteBatch);
 
             // Level Four's boss attacks from here, not from UpdateBosses. st runs only while

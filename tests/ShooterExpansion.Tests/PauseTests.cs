@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Threading;
 using Microsoft.Xna.Framework;
 using Xunit;
 
@@ -35,6 +36,23 @@ namespace ShooterExpansion.Tests
             Frames(5);
             Assert.True(clock.IsRunning);
             Assert.True(enemies[0].Position.X < monster);
+        }
+
+        [Fact]
+        public void ADisconnectedPadPausesTheLevelClockAndBResumesIt()
+        {
+            Frames(5);
+            Set("index", PlayerIndex.Two);
+            Frames(1);
+            Stopwatch clock = Get<Stopwatch>("s");
+            long time = clock.ElapsedMilliseconds;
+            Thread.Sleep(1100);
+            Frames(1);
+            Assert.Equal(time, clock.ElapsedMilliseconds);
+
+            Set("index", PlayerIndex.One);
+            Hold(1, KeyB);
+            Assert.True(clock.IsRunning);
         }
     }
 }
