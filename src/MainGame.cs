@@ -126,10 +126,10 @@ namespace ShooterExpansion
         /// Initialize loads content straight away, so game's Content and GraphicsDevice must
         /// already be ready.
         /// </summary>
-        public MainGame( Game1 gamse, PlayerIndex gps)
+        public MainGame( Game1 game, PlayerIndex index)
         {
-            this.index = gps;
-            this.game = gamse;
+            this.index = index;
+            this.game = game;
             Initialize();
         }
         
@@ -256,7 +256,7 @@ namespace ShooterExpansion
                     mainBackground = game.Content.Load<Texture2D>(@"background");
                     isBoss = false;
                     newLevel = false;
-                    (s).Start();
+                    s.Start();
                     isInLevel = true;
                 }
 
@@ -268,7 +268,7 @@ namespace ShooterExpansion
                     mainBackground = game.Content.Load<Texture2D>(@"background");
                     isBoss = false;
                     newLevel = false;
-                    (s).Start();
+                    s.Start();
                     isInLevel = true;
                 }
                 if (levelMessage == "Level Four" && isInLevel == false)
@@ -279,7 +279,7 @@ namespace ShooterExpansion
                     mainBackground = game.Content.Load<Texture2D>(@"background");
                     isBoss = false;
                     newLevel = false;
-                    (s).Start();
+                    s.Start();
                     isInLevel = true;
                 }
                 if (levelMessage == "Level Five" && isInLevel == false)
@@ -290,7 +290,7 @@ namespace ShooterExpansion
                     mainBackground = game.Content.Load<Texture2D>(@"background");
                     isBoss = false;
                     newLevel = false;
-                    (s).Start();
+                    s.Start();
                     isInLevel = true;
                 }
             }
@@ -333,7 +333,7 @@ namespace ShooterExpansion
                     s.Stop();
                     s.Reset();
                     levelMessage = "Level Two";
-                    (s).Start();
+                    s.Start();
                 }
             }
             else if (levelMessage == "Level Two")
@@ -500,7 +500,7 @@ namespace ShooterExpansion
 
                     mainBackground = game.Content.Load<Texture2D>(@"background");
                     if (!isBoss){
-                        (s).Start();
+                        s.Start();
                     }
                     paused = false;
                 }
@@ -520,7 +520,7 @@ namespace ShooterExpansion
                 {
                     mainBackground = game.Content.Load<Texture2D>(@"paused_layer");
                     if (!isBoss){
-                        (s).Stop();
+                        s.Stop();
                     }
 
                     paused = true;
