@@ -21,11 +21,11 @@ namespace ShooterExpansion
     public class MainGame
     {
         /// <summary>
-        /// This is the seconds left shown on the HUD, recomputed from s on each Update.
+        /// This is the seconds left shown on the HUD, recomputed from levelClock on each Update.
         /// </summary>
         int timeCount = 0;
         /// <summary>
-        /// These are the level lengths in seconds, measured against s. rockTimeCount is the length
+        /// These are the level lengths in seconds, measured against levelClock. rockTimeCount is the length
         /// of each interlude.
         /// </summary>
         int LevelOneCount = 120;
@@ -52,10 +52,10 @@ namespace ShooterExpansion
         ParallaxingBackground bgLayer1;
         ParallaxingBackground bgLayer2;
         /// <summary>
-        /// s is the level clock. It is stopped and zeroed during boss fights and restarted for
+        /// levelClock is the level clock. It is stopped and zeroed during boss fights and restarted for
         /// interludes and levels.
         /// </summary>
-        System.Diagnostics.Stopwatch s;
+        System.Diagnostics.Stopwatch levelClock;
 
         // these are the arrays
         Texture2D[] enemyTexture;
@@ -114,9 +114,9 @@ namespace ShooterExpansion
         /// </summary>
         double shootingSpeed = .25;
         /// <summary>
-        /// st drives the Level Four beam cycle and advances only in Draw.
+        /// beamClock drives the Level Four beam cycle and advances only in Draw.
         /// </summary>
-        System.Diagnostics.Stopwatch st = new System.Diagnostics.Stopwatch();
+        System.Diagnostics.Stopwatch beamClock = new System.Diagnostics.Stopwatch();
         /// <summary>
         /// isInLevel is false from a boss trigger until the 5-second restart of the next level.
         /// </summary>
@@ -147,8 +147,8 @@ namespace ShooterExpansion
             powerUpTextures[1] = game.Content.Load<Texture2D>(@"power_up_green");
             powerUpTextures[2] = game.Content.Load<Texture2D>(@"power_up_purple");
             powerUpTextures[3] = game.Content.Load<Texture2D>(@"power_up_red");
-            s = new System.Diagnostics.Stopwatch();
-            s.Start();
+            levelClock = new System.Diagnostics.Stopwatch();
+            levelClock.Start();
             player = new Player();
             bgLayer1 = new ParallaxingBackground();
             bgLayer2 = new ParallaxingBackground();
@@ -232,81 +232,81 @@ namespace ShooterExpansion
             if (Guide.IsVisible)
             {
                 paused = true;
-                s.Stop();
+                levelClock.Stop();
             }
             GamePadState SelectedInput = GamePad.GetState(this.index);
             if (SelectedInput.IsConnected == false)
             {
             paused = true;
-            s.Stop();
+            levelClock.Stop();
             }
 
         // This block acts only on Level Two to Five while isInLevel is false, which is the state
-        // right after a Z interlude has handed over and restarted s. For those first 5 s the title
+        // right after a Z interlude has handed over and restarted levelClock. For those first 5 s the title
         // card shows and timeCount counts down from the full length (Level Two shows 160 down to
-        // 156). Then s restarts from zero, the card is hidden, the boss can spawn again and the
+        // 156). Then levelClock restarts from zero, the card is hidden, the boss can spawn again and the
         // clock reads 160 once more.
-        if (s.ElapsedMilliseconds >= 5000) // until load is done
+        if (levelClock.ElapsedMilliseconds >= 5000) // until load is done
             {
                 if (levelMessage == "Level Two" && isInLevel == false)
                 {
                     alreadyBossed = false;
-                    s.Stop();
-                    s.Reset();
+                    levelClock.Stop();
+                    levelClock.Reset();
                     mainBackground = game.Content.Load<Texture2D>(@"background");
                     isBoss = false;
                     newLevel = false;
-                    s.Start();
+                    levelClock.Start();
                     isInLevel = true;
                 }
 
                 if (levelMessage == "Level Three" && isInLevel == false)
                 {
                     alreadyBossed = false;
-                    s.Stop();
-                    s.Reset();
+                    levelClock.Stop();
+                    levelClock.Reset();
                     mainBackground = game.Content.Load<Texture2D>(@"background");
                     isBoss = false;
                     newLevel = false;
-                    s.Start();
+                    levelClock.Start();
                     isInLevel = true;
                 }
                 if (levelMessage == "Level Four" && isInLevel == false)
                 {
                     alreadyBossed = false;
-                    s.Stop();
-                    s.Reset();
+                    levelClock.Stop();
+                    levelClock.Reset();
                     mainBackground = game.Content.Load<Texture2D>(@"background");
                     isBoss = false;
                     newLevel = false;
-                    s.Start();
+                    levelClock.Start();
                     isInLevel = true;
                 }
                 if (levelMessage == "Level Five" && isInLevel == false)
                 {
                     alreadyBossed = false;
-                    s.Stop();
-                    s.Reset();
+                    levelClock.Stop();
+                    levelClock.Reset();
                     mainBackground = game.Content.Load<Texture2D>(@"background");
                     isBoss = false;
                     newLevel = false;
-                    s.Start();
+                    levelClock.Start();
                     isInLevel = true;
                 }
             }
             if (levelMessage == "Level One")
             {
-                // When the boss is triggered, s is stopped and reset, and it stays that way for
+                // When the boss is triggered, levelClock is stopped and reset, and it stays that way for
                 // the whole fight. So timeCount reads the full 120 and neither branch below fires
-                // again until s restarts.
-                timeCount = LevelOneCount - (int)s.Elapsed.TotalSeconds;
+                // again until levelClock restarts.
+                timeCount = LevelOneCount - (int)levelClock.Elapsed.TotalSeconds;
                 // The boss only appears once the clock has run out, even if the score target was
                 // reached early. Both conditions are needed.
                 if (timeCount <= 0 && score >= 10000)
                 {
                     timeCount = 0;
-                    s.Stop();
-                    s.Reset();
+                    levelClock.Stop();
+                    levelClock.Reset();
                     if (levelMessage.Contains('Z') == false)
                     {
                         isBoss = true;
@@ -324,26 +324,26 @@ namespace ShooterExpansion
             }
             else if (levelMessage == "Level Z")
             {
-                // The interlude lasts 30 s. Level Two then starts with s restarted, and the block
-                // at the top of Update restarts s again 5 s later.
-                timeCount = rockTimeCount - (int)s.Elapsed.TotalSeconds;
+                // The interlude lasts 30 s. Level Two then starts with levelClock restarted, and the block
+                // at the top of Update restarts levelClock again 5 s later.
+                timeCount = rockTimeCount - (int)levelClock.Elapsed.TotalSeconds;
                 if (timeCount <= 0)
                 {
                     timeCount = 0;
-                    s.Stop();
-                    s.Reset();
+                    levelClock.Stop();
+                    levelClock.Reset();
                     levelMessage = "Level Two";
-                    s.Start();
+                    levelClock.Start();
                 }
             }
             else if (levelMessage == "Level Two")
             {
-                timeCount = LevelTwoCount - (int)s.Elapsed.TotalSeconds;
+                timeCount = LevelTwoCount - (int)levelClock.Elapsed.TotalSeconds;
                 if (timeCount <= 0 && score >= 45000)
                 {
                     timeCount = 0;
-                    s.Stop();
-                    s.Reset();
+                    levelClock.Stop();
+                    levelClock.Reset();
                     if (levelMessage.Contains('Z') == false)
                     {
                         isBoss = true;
@@ -359,24 +359,24 @@ namespace ShooterExpansion
             }
             else if (levelMessage == "Level Z2")
             {
-                timeCount = rockTimeCount - (int)s.Elapsed.TotalSeconds;
+                timeCount = rockTimeCount - (int)levelClock.Elapsed.TotalSeconds;
                 if (timeCount <= 0)
                 {
                     timeCount = 0;
-                    s.Stop();
-                    s.Reset();
+                    levelClock.Stop();
+                    levelClock.Reset();
                     levelMessage = "Level Three";
-                    s.Start();
+                    levelClock.Start();
                 }
             }
             else if (levelMessage == "Level Three")
             {
-                timeCount = levelThreecount - (int)s.Elapsed.TotalSeconds;
+                timeCount = levelThreecount - (int)levelClock.Elapsed.TotalSeconds;
                 if (timeCount <= 0 && score >= 70000)
                 {
                     timeCount = 0;
-                    s.Stop();
-                    s.Reset();
+                    levelClock.Stop();
+                    levelClock.Reset();
                     if (levelMessage.Contains('Z') == false)
                     {
                         isBoss = true;
@@ -392,24 +392,24 @@ namespace ShooterExpansion
             }
             else if (levelMessage == "Level Z3")
             {
-                timeCount = rockTimeCount - (int)s.Elapsed.TotalSeconds;
+                timeCount = rockTimeCount - (int)levelClock.Elapsed.TotalSeconds;
                 if (timeCount <= 0)
                 {
                     timeCount = 0;
-                    s.Stop();
-                    s.Reset();
+                    levelClock.Stop();
+                    levelClock.Reset();
                     levelMessage = "Level Four";
-                    s.Start();
+                    levelClock.Start();
                 }
             }
             else if (levelMessage == "Level Four")
             {
-                timeCount = LevelFourCount - (int)s.Elapsed.TotalSeconds;
+                timeCount = LevelFourCount - (int)levelClock.Elapsed.TotalSeconds;
                 if (timeCount <= 0 && score >= 90000)
                 {
                     timeCount = 0;
-                    s.Stop();
-                    s.Reset();
+                    levelClock.Stop();
+                    levelClock.Reset();
                     if (levelMessage.Contains('Z') == false)
                     {
                         isBoss = true;
@@ -425,24 +425,24 @@ namespace ShooterExpansion
             }
             else if (levelMessage == "Level Z4")
             {
-                timeCount = rockTimeCount - (int)s.Elapsed.TotalSeconds;
+                timeCount = rockTimeCount - (int)levelClock.Elapsed.TotalSeconds;
                 if (timeCount <= 0)
                 {
                     timeCount = 0;
-                    s.Stop();
-                    s.Reset();
+                    levelClock.Stop();
+                    levelClock.Reset();
                     levelMessage = "Level Five";
-                    s.Start();
+                    levelClock.Start();
                 }
             }
             else if (levelMessage == "Level Five")
             {
-                timeCount = LevelFiveCount - (int)s.Elapsed.TotalSeconds;
+                timeCount = LevelFiveCount - (int)levelClock.Elapsed.TotalSeconds;
                 if (timeCount <= 0 && score >= 110000)
                 {
                     timeCount = 0;
-                    s.Stop();
-                    s.Reset();
+                    levelClock.Stop();
+                    levelClock.Reset();
                     if (levelMessage.Contains('Z') == false)
                     {
                         isBoss = true;
@@ -492,7 +492,7 @@ namespace ShooterExpansion
                     player.Position.X += speed;
                 }
                 // Pausing is on Start and resuming is on B, so a held Start cannot flip the state
-                // back on the next frame. s is restarted only outside boss fights because it is
+                // back on the next frame. levelClock is restarted only outside boss fights because it is
                 // held at zero during them; letting it run would make timeCount count down through
                 // the fight.
                 if (GamePad.GetState(index).Buttons.B == ButtonState.Pressed && paused == true)
@@ -500,7 +500,7 @@ namespace ShooterExpansion
 
                     mainBackground = game.Content.Load<Texture2D>(@"background");
                     if (!isBoss){
-                        s.Start();
+                        levelClock.Start();
                     }
                     paused = false;
                 }
@@ -520,7 +520,7 @@ namespace ShooterExpansion
                 {
                     mainBackground = game.Content.Load<Texture2D>(@"paused_layer");
                     if (!isBoss){
-                        s.Stop();
+                        levelClock.Stop();
                     }
 
                     paused = true;
@@ -642,7 +642,7 @@ namespace ShooterExpansion
             spriteBatch.Draw(mainBackground, Vector2.Zero, Color.White);
             bgLayer1.Draw(spriteBatch);
 
-            // Level Four's boss attacks from here, not from UpdateBosses. st runs only while
+            // Level Four's boss attacks from here, not from UpdateBosses. beamClock runs only while
             // unpaused and cycles every 4333 ms: 3000 ms quiet, the glow from 3000 ms as a
             // warning, then the beam from 3333 ms until the reset at 4333 ms.
             if (levelMessage == "Level Four" && isBoss == true)
@@ -650,18 +650,18 @@ namespace ShooterExpansion
 
                 if (paused == true)
                 {
-                    st.Stop();
+                    beamClock.Stop();
                 }
                 if (paused == false)
                 {
 
-                    st.Start();
-                    if (st.ElapsedMilliseconds >= 3000)
+                    beamClock.Start();
+                    if (beamClock.ElapsedMilliseconds >= 3000)
                     {
                         boss_03_shooting = game.Content.Load<Texture2D>(@"glow");
                         spriteBatch.Draw(boss_03_shooting, new Vector2(bosses[0].Position.X - (int)(bosses[0].Width * 1.3), bosses[0].Position.Y - bosses[0].Height / 2), Color.White);
                     }
-                    if (st.ElapsedMilliseconds >= 3333)
+                    if (beamClock.ElapsedMilliseconds >= 3333)
                     {
                         boss_03_shooting2 = game.Content.Load<Texture2D>(@"zapandglow");
                         Rectangle rect2 = new Rectangle((int)bosses[0].Position.X - (int)(bosses[0].Width * 1.4), (int)bosses[0].Position.Y - bosses[0].Height / 2 / 2 / 2 / 2 / 2, boss_03_shooting2.Width, boss_03_shooting2.Height / 2 / 2 / 2 / 2);
@@ -687,10 +687,10 @@ namespace ShooterExpansion
                             }
                         }
                     }
-                    if (st.ElapsedMilliseconds >= 4333)
+                    if (beamClock.ElapsedMilliseconds >= 4333)
                     {
-                        st.Stop();
-                        st.Reset();
+                        beamClock.Stop();
+                        beamClock.Reset();
                     }
                 }
 
@@ -1251,9 +1251,9 @@ namespace ShooterExpansion
                         }
                     }
                 }
-                // The kill handling runs before the boss is updated or removed. s was stopped and
-                // reset when the boss was triggered, so s.Start here times the 30 s interlude from
-                // zero. Finished has no branch that reads s.
+                // The kill handling runs before the boss is updated or removed. levelClock was stopped and
+                // reset when the boss was triggered, so levelClock.Start here times the 30 s interlude from
+                // zero. Finished has no branch that reads levelClock.
                 for (int i = 0; i < bosses.Count; i++)
                 {
                     if (bosses[i].Health <= 0)
@@ -1292,7 +1292,7 @@ namespace ShooterExpansion
                         AddExplosion(bosses[i].Position);
                         explosionSound.Play(0.2f, 0f, 0f);
                         bosses[i].Active = false;
-                        s.Start();
+                        levelClock.Start();
                     }
                     try
                     {

@@ -32,7 +32,7 @@ namespace ShooterExpansion.Tests
             Frames(1);
             Assert.True(Get<bool>("isBoss"));
             Assert.Single(Get<List<Boss>>("bosses"));
-            Assert.False(Get<System.Diagnostics.Stopwatch>("s").IsRunning);
+            Assert.False(Get<System.Diagnostics.Stopwatch>("levelClock").IsRunning);
         }
 
         [Fact]

@@ -20,7 +20,7 @@ namespace ShooterExpansion.Tests
             List<NPC> enemies = Get<List<NPC>>("enemies");
             Frames(72);
             Hold(1, KeyEnter);
-            Stopwatch clock = Get<Stopwatch>("s");
+            Stopwatch clock = Get<Stopwatch>("levelClock");
             Vector2 ship = Ship.Position;
             float monster = enemies[0].Position.X;
             long time = clock.ElapsedMilliseconds;
@@ -44,7 +44,7 @@ namespace ShooterExpansion.Tests
             Frames(5);
             Set("index", PlayerIndex.Two);
             Frames(1);
-            Stopwatch clock = Get<Stopwatch>("s");
+            Stopwatch clock = Get<Stopwatch>("levelClock");
             long time = clock.ElapsedMilliseconds;
             Thread.Sleep(1100);
             Frames(1);
