@@ -30,7 +30,7 @@ namespace ShooterExpansion
         /// </summary>
         int LevelOneCount = 120;
         int LevelTwoCount = 160;
-        int levelThreecount = 200;
+        int LevelThreeCount = 200;
         int LevelFourCount = 240;
         int LevelFiveCount = 300;
         int rockTimeCount = 30;
@@ -45,7 +45,7 @@ namespace ShooterExpansion
         /// isBoss is true from a successful time-out until the boss dies or is removed.
         /// </summary>
         bool isBoss = false;
-        bool isSheild = false;
+        bool isShield = false;
         SpriteBatch spriteBatch;
         Player player;
         Texture2D mainBackground;
@@ -371,7 +371,7 @@ namespace ShooterExpansion
             }
             else if (levelMessage == "Level Three")
             {
-                timeCount = levelThreecount - (int)levelClock.Elapsed.TotalSeconds;
+                timeCount = LevelThreeCount - (int)levelClock.Elapsed.TotalSeconds;
                 if (timeCount <= 0 && score >= 70000)
                 {
                     timeCount = 0;
@@ -558,13 +558,13 @@ namespace ShooterExpansion
                     // While shielded, the glow art set at pickup must stay, so the health-based
                     // art is reapplied only without a shield. Below 50 health the red glow
                     // replaces the ship animation.
-                    if (!isSheild)
+                    if (!isShield)
                     {
                     
                         if (player.Health < 50)
                         {
-                            Texture2D health = game.Content.Load<Texture2D>(@"ship_glow_red");
-                            playerAnimation.Initialize(health, Vector2.Zero, 143, 85, 0, 30, Color.White, 1f, true);
+                            Texture2D shipTexture = game.Content.Load<Texture2D>(@"ship_glow_red");
+                            playerAnimation.Initialize(shipTexture, Vector2.Zero, 143, 85, 0, 30, Color.White, 1f, true);
                         }
                         else
                         {
@@ -674,7 +674,7 @@ namespace ShooterExpansion
                         // uses Y - 28.
                         if (rect.Intersects(rect2))
                         {
-                            if (!isSheild)
+                            if (!isShield)
                             {
                                 player.Health -= 2;
                                 AddExplosion(player.Position);
@@ -1325,19 +1325,19 @@ namespace ShooterExpansion
             if (ticks == 200)
             {
                 ticks = 0;
-                Texture2D healthhd = null;
+                Texture2D shipTexture = null;
                 if (player.Health < 50)
                 {
-                        healthhd = game.Content.Load<Texture2D>(@"ship_glow_red");
-                        playerAnimation.Initialize(healthhd, Vector2.Zero, 143, 85, 0, 30, Color.White, 1f, true);
+                        shipTexture = game.Content.Load<Texture2D>(@"ship_glow_red");
+                        playerAnimation.Initialize(shipTexture, Vector2.Zero, 143, 85, 0, 30, Color.White, 1f, true);
                 }
                 else
                 {
                     
-                        healthhd = game.Content.Load<Texture2D>(@"shipAnimation_adjusted");
-                        playerAnimation.Initialize(healthhd, Vector2.Zero, 141, 85, 7, 200, Color.White, 1f, true);
+                        shipTexture = game.Content.Load<Texture2D>(@"shipAnimation_adjusted");
+                        playerAnimation.Initialize(shipTexture, Vector2.Zero, 141, 85, 7, 200, Color.White, 1f, true);
                 }
-                isSheild = false;
+                isShield = false;
             }
             if (score >= 0 && levelMessage == "Level One")
             {
@@ -1671,7 +1671,7 @@ namespace ShooterExpansion
                         bosses[i].Height/2/2);
                         if (rectangle1.Intersects(rectangle3))
                         {
-                            if (!isSheild)
+                            if (!isShield)
                             {
                                 player.Health = player.Health - player.Health;
                                 player.Active = false;
@@ -1798,7 +1798,7 @@ namespace ShooterExpansion
                         // damage.
                         if (rect9.Intersects(rectangle1))
                         {
-                            if (!isSheild)
+                            if (!isShield)
                             {
                                 player.Health -= boss2Bullets[i].Damage;
                                 boss2Bullets[i].Active = false;
@@ -1876,7 +1876,7 @@ namespace ShooterExpansion
                             );
                         if (rect9.Intersects(rectangle1))
                         {
-                            if (!isSheild)
+                            if (!isShield)
                             {
                                 player.Health -= boss2Bullets[i].Damage;
                                 boss2Bullets[i].Active = false;
@@ -1903,7 +1903,7 @@ namespace ShooterExpansion
                         bossTex.Height / 2);
                         if (rectangle1.Intersects(rectBoss))
                         {
-                            if (!isSheild)
+                            if (!isShield)
                             {
                                 player.Health = player.Health - player.Health;
                                 player.Active = false;
@@ -2021,7 +2021,7 @@ namespace ShooterExpansion
                             );
                         if (rect9.Intersects(rectangle1))
                         {
-                            if (!isSheild)
+                            if (!isShield)
                             {
                                 player.Health -= boss2Bullets[i].Damage;
                                 boss2Bullets[i].Active = false;
@@ -2049,7 +2049,7 @@ namespace ShooterExpansion
                 enemies[i].Height / 2);
                 if (rectangle1.Intersects(rectangle2))
                 {
-                    if (!isSheild)
+                    if (!isShield)
                     {
                         player.Health -= enemies[i].Damage;
                     }
@@ -2132,9 +2132,9 @@ namespace ShooterExpansion
                         // ticks reaches 200 in UpdateEnemies.
                         if (PowerUps[j]._powerupType == "Shield")
                         {
-                            Texture2D healthhd = game.Content.Load<Texture2D>(@"ship_glow");
-                            playerAnimation.Initialize(healthhd, Vector2.Zero, 143, 85, 1, 300, Color.White, 1f, true);
-                            isSheild = true;
+                            Texture2D shipTexture = game.Content.Load<Texture2D>(@"ship_glow");
+                            playerAnimation.Initialize(shipTexture, Vector2.Zero, 143, 85, 1, 300, Color.White, 1f, true);
+                            isShield = true;
                             ticks = 1;
                         }
                         // Each BulletSpeed pickup lowers the shot interval by 0.003 s while it is
@@ -2180,9 +2180,9 @@ namespace ShooterExpansion
                         // types are still consumed and still score 500.
                         if (PowerUps[j]._powerupType == "Shield")
                         {
-                            Texture2D healthhd = game.Content.Load<Texture2D>(@"ship_glow");
-                            playerAnimation.Initialize(healthhd, Vector2.Zero, 143, 85, 1, 300, Color.White, 1f, true);
-                            isSheild = true;
+                            Texture2D shipTexture = game.Content.Load<Texture2D>(@"ship_glow");
+                            playerAnimation.Initialize(shipTexture, Vector2.Zero, 143, 85, 1, 300, Color.White, 1f, true);
+                            isShield = true;
                             ticks = 1;
                         }
                         PowerUps[j].Active = false;

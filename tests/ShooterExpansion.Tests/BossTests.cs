@@ -41,7 +41,7 @@ namespace ShooterExpansion.Tests
         [Theory]
         [InlineData("Level One", "LevelOneCount", 10000, "Level Z", "Level Two")]
         [InlineData("Level Two", "LevelTwoCount", 45000, "Level Z2", "Level Three")]
-        [InlineData("Level Three", "levelThreecount", 70000, "Level Z3", "Level Four")]
+        [InlineData("Level Three", "LevelThreeCount", 70000, "Level Z3", "Level Four")]
         [InlineData("Level Four", "LevelFourCount", 90000, "Level Z4", "Level Five")]
         [InlineData("Level Five", "LevelFiveCount", 110000, "Finished", null)]
         public void EachBossFightsFallsToItsWeakSpotAndHandsOn(string level, string count, int target, string after, string next)

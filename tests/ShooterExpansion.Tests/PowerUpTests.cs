@@ -62,9 +62,9 @@ namespace ShooterExpansion.Tests
         {
             ShootPowerUp("Shield");
             Frames(190);
-            Assert.True(Get<bool>("isSheild"));
+            Assert.True(Get<bool>("isShield"));
             Frames(10);
-            Assert.False(Get<bool>("isSheild"));
+            Assert.False(Get<bool>("isShield"));
             NPC monster = Monster(Ship.Position + new Vector2(40, 0));
             Frames(1);
             Assert.Equal(100 - monster.Damage, Ship.Health);
